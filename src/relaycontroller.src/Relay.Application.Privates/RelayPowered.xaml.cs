@@ -1,0 +1,11 @@
+using System.Windows;
+
+namespace RelayPowered
+{
+    public class App : Application
+    {
+        public App() : base()
+        {
+        }
+    }
+}

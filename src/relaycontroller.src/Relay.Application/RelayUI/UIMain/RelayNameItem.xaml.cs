@@ -1,0 +1,117 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using RelayCore;
+
+namespace RelayUI
+{
+    public partial class RelayNameItem : UserControl
+    {
+        private RelayChannel m_RelayChannel;
+        private bool m_initialize;
+        private bool m_toggelRecursion;
+
+        public RelayNameItem(RelayChannel relayChannel)
+        {
+            m_initialize = true;
+            m_RelayChannel = relayChannel;
+            this.InitializeComponent();
+            poupulateDate();
+            m_initialize = false;
+        }
+
+        private void poupulateDate()
+        {
+            //Set Toggle button 
+            toggelButton.IsChecked = m_RelayChannel.IsEnable;
+            txtRelayIcoName.Text = RelayManager.GetRelayIconName(m_RelayChannel.RelayChannelIndex);
+            txtRelayChannelName.Text = "Relay";
+        }
+
+        private void GridRelayInfo_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
+        {
+            Grid gridRelayItem = (Grid)sender;
+            gridRelayItem.Background =(Brush)Application.Current.Resources["bgAppSelectedColor"];
+            foreach (var element in gridRelayItem.Children)
+            {
+                if (element is Grid)
+                {
+                    foreach (var elem in ((Grid)element).Children)
+                    {
+                        if (elem is Grid)
+                        {
+                            foreach (var item in ((Grid)elem).Children)
+                            {
+                                if (item is TextBlock)
+                                {
+                                    (item as TextBlock).Foreground = (Brush)Application.Current.Resources["txtFontColor"];
+                                    (item as TextBlock).Background = (Brush)Application.Current.Resources["bgAppSelectedColor"];
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        private void GridRelayInfo_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
+        {
+            Grid gridRelayItem = (Grid)sender;
+            gridRelayItem.Background = (Brush)Application.Current.Resources["bgAppColor"];
+            foreach (var element in gridRelayItem.Children)
+            {
+                if (element is Grid)
+                {
+                    foreach (var elem in ((Grid)element).Children)
+                    {
+                        if (elem is Grid)
+                        {
+                            foreach (var item in ((Grid)elem).Children)
+                            {
+                                if (item is TextBlock)
+                                {
+                                    (item as TextBlock).Foreground = (Brush)Application.Current.Resources["NonFoucsTextblockFontColor"];
+                                    (item as TextBlock).Background = (Brush)Application.Current.Resources["bgAppColor"];  
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        private void ToggelButton_Checked(object sender, RoutedEventArgs e)
+        {
+            if (m_initialize || m_toggelRecursion)
+                return;
+            m_toggelRecursion = true;
+            if (toggelButton.IsChecked.Value)
+            {
+                if (NumatoConnectorUtils.StartChannel(m_RelayChannel.RelayChannelIndex) == 0)
+                {
+                    //Update relay channel data.
+                    m_RelayChannel.IsEnable = true;
+                }
+                else
+                {
+                    UiMessageManager.ShowMessage("kErrorStartRelayChannel", TypeOfMessage.Error);
+                    toggelButton.IsChecked = false;
+                }
+            }
+            else
+            {
+                if (NumatoConnectorUtils.StopChannel(m_RelayChannel.RelayChannelIndex) == 0)
+                {
+                    //Update relay channel data.
+                    m_RelayChannel.IsEnable = false;
+                }
+                else
+                {
+                    UiMessageManager.ShowMessage("kErrorStopRelayChannel", TypeOfMessage.Error);
+                    toggelButton.IsChecked = true;
+                }
+            }
+            m_toggelRecursion=false;
+        }
+    }
+}
