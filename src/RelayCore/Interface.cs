@@ -1,5 +1,4 @@
 using RelayControllerDatabase;
-using Struct;
 using System;
 using System.Runtime.InteropServices;
 

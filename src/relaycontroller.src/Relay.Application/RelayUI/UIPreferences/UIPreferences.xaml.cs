@@ -91,7 +91,7 @@ namespace RelayUI
 
         private void cancelButton_Click(object sender, RoutedEventArgs e)
         {
-            if (!isEquals() && UiMessageManager.ShowMessage("kDiscardConfirm", TypeOfMessage.Confirmation) != MessageBoxResult.None)
+            if (!isEquals() && UiMessageManager.ShowMessage("kDiscardConfirm", TypeOfMessage.Confirmation) != ErrorCodes.kSuccess)
                 return;
             Close();
         }
