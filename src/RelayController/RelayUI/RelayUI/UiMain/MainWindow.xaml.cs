@@ -81,6 +81,7 @@ namespace RelayUI
         public void ReInitializeControls()
         {
             tabRelatyPanel.Items.Clear();
+            m_relayItemsList.Clear();
             foreach(RelayCore.RelayChannel relayChannel in RelayCore.RelayManager.GetRelayChannels()) 
             {
                 RelayNameItem relayNameItem = new RelayNameItem(relayChannel);
@@ -131,7 +132,11 @@ namespace RelayUI
 
         private void ToggelButton_Checked(object sender, RoutedEventArgs e)
         {
-
+            // Each item starts or stops its own relay, and shows its own error.
+            foreach (RelayNameItem relayNameItem in m_relayItemsList)
+            {
+                relayNameItem.toggelButton.IsChecked = toggelButton.IsChecked;
+            }
         }
 
         private void GridRelayInfo_MouseEnter(object sender, MouseEventArgs e)

@@ -63,6 +63,7 @@ namespace RelayUI
             {
                 if (!string.Equals(Configurations.RelayComName, m_UiConfigureSettings.txtCOMPort.Text))
                 {
+                    Configurations.RelayComName = m_UiConfigureSettings.txtCOMPort.Text;
                     if (NumatoConnectorUtils.Initialize()!=0)
                     {
                         UiMessageManager.ShowMessage("kFailSerialPortInitialization", TypeOfMessage.Error);
@@ -79,6 +80,7 @@ namespace RelayUI
                 {
                     if (File.Exists(m_UiTextLabels.txtLogfilePath.Text))
                     {
+                        FileUtils.CreateDirectory(Path.GetDirectoryName(PathUtils.GetLogoPath()));
                         FileUtils.FileCopy(m_UiTextLabels.txtLogfilePath.Text, PathUtils.GetLogoPath(),true);
                     }
                 }
