@@ -116,6 +116,7 @@ namespace RelayUI
         {
             if(m_firstTimeLoading)
             {
+                m_firstTimeLoading = false;
                 if(!RelayCore.Configurations.IsValidNavigatorServerPath(RelayCore.Configurations.NavigatorServerPath))
                 {
                     UiNavigatorServer uINavigatorServer = new UiNavigatorServer();
@@ -126,7 +127,6 @@ namespace RelayUI
                     UISerialPort uISerialPort = new UISerialPort();
                     uISerialPort.ShowDialog();
                 }
-                m_firstTimeLoading = false;
             }
         }
 
