@@ -35,7 +35,7 @@ namespace RelayController.Tests
 
             RelayManager.GetRelayChannels().Clear();
             Configurations.NumRelayChannels = 2;
-            RelayManager.Initailize();
+            RelayManager.Initialize();
             NumatoConnectorUtils.StartChannel(0);
             NumatoConnectorUtils.GetRelayChannelStates();
             Assert.True(RelayManager.GetRelayChannels()[0].IsEnable);
@@ -54,7 +54,7 @@ namespace RelayController.Tests
             NumatoConnectorUtils.StartChannel(3);
             RelayManager.GetRelayChannels().Clear();
             Configurations.NumRelayChannels = 2;
-            RelayManager.Initailize();
+            RelayManager.Initialize();
 
             Configurations.NumRelayChannels = 4;
             RelayManager.UpdateRelayChannels();

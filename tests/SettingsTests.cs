@@ -83,7 +83,7 @@ namespace RelayController.Tests
         {
             RelayManager.GetRelayChannels().Clear();
             Configurations.NumRelayChannels = 3;
-            RelayManager.Initailize();
+            RelayManager.Initialize();
             Assert.Equal(new[] { 0, 1, 2 }, RelayManager.GetRelayChannels().ConvertAll(c => c.RelayChannelIndex));
 
             Configurations.NumRelayChannels = 1;

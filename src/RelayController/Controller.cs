@@ -25,14 +25,14 @@ namespace RelayController
             return m_mainWindowHandle;
         }
         /// <summary>
-        /// Initailize Application.
+        /// Initialize Application.
         /// </summary>
-        public static void Initailize(MainWindow mainWindow)
+        public static void Initialize(MainWindow mainWindow)
         {
             m_mainWindowHandle = mainWindow;
             DatabaseManager.LoadDatabase();
-            // Relay Initailize
-            RelayManager.Initailize();
+            // Relay Initialize
+            RelayManager.Initialize();
         }
 
         /// <summary>

@@ -13,10 +13,10 @@ namespace RelayCore
     interface MessageInterface
     {
         /// <summary>
-        /// Gets or sets the message argrument1.
+        /// Gets or sets the message argument1.
         /// </summary>
-        /// <value>The message argrument1.</value>
-        String MessageArgrument1 { get; set; }
+        /// <value>The message argument1.</value>
+        String MessageArgument1 { get; set; }
         /// <summary>
         /// Gets or sets the message argument2.
         /// </summary>

@@ -8,7 +8,7 @@ namespace RelayCore
     {
 
         public static List<RelayChannel> m_relayChannels = new List<RelayChannel>();
-        public static void Initailize()
+        public static void Initialize()
         {
             for (int i = m_relayChannels.Count; i < Configurations.NumRelayChannels; i++)
             {

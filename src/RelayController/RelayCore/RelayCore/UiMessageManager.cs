@@ -18,21 +18,21 @@ namespace RelayCore
             }
             else
             {
-                if (messageInterface.MessageArgrument1 == null)
+                if (messageInterface.MessageArgument1 == null)
                 {
                     message = (String)Application.Current.Resources[messageKeyOrVal];
                 }
                 else if (messageInterface.MessageArgument2 == null)
                 {
-                    message = String.Format((String)Application.Current.Resources[messageKeyOrVal], messageInterface.MessageArgrument1);
+                    message = String.Format((String)Application.Current.Resources[messageKeyOrVal], messageInterface.MessageArgument1);
                 }
                 else if (messageInterface.MessageArgument3 == null)
                 {
-                    message = String.Format((String)Application.Current.Resources[messageKeyOrVal], messageInterface.MessageArgrument1, messageInterface.MessageArgument2);
+                    message = String.Format((String)Application.Current.Resources[messageKeyOrVal], messageInterface.MessageArgument1, messageInterface.MessageArgument2);
                 }
                 else
                 {
-                    message = String.Format((String)Application.Current.Resources[messageKeyOrVal], messageInterface.MessageArgrument1, messageInterface.MessageArgument2, messageInterface.MessageArgument3);
+                    message = String.Format((String)Application.Current.Resources[messageKeyOrVal], messageInterface.MessageArgument1, messageInterface.MessageArgument2, messageInterface.MessageArgument3);
                 }
             }
             return message;
@@ -41,7 +41,7 @@ namespace RelayCore
 
     class ErrorMessage: RelayCore.MessageInterface
     {
-        public String MessageArgrument1
+        public String MessageArgument1
         {
             get; set;
         }
@@ -57,7 +57,7 @@ namespace RelayCore
         }
         public ErrorMessage(String arg1, String arg2, String arg3)
         {
-            MessageArgrument1 = arg1;
+            MessageArgument1 = arg1;
             MessageArgument2 = arg2;
             MessageArgument3 = arg3;
         }
@@ -68,16 +68,16 @@ namespace RelayCore
             string title = (string)Application.Current.Resources["kError"];
             string messageInfo = KeyToMessageMap.GetMessageFromKey(messageKeyOrVal, this);
 
-            var ErrorMessage = new RelayUI.MessageBox(title, messageInfo, btnOk);
-            ErrorMessage.ErrorImageIcon.Icon = FontAwesome.WPF.FontAwesomeIcon.ExclamationTriangle;
-            ErrorMessage.ShowDialog();
+            var errorMessageBox = new RelayUI.MessageBox(title, messageInfo, btnOk);
+            errorMessageBox.ErrorImageIcon.Icon = FontAwesome.WPF.FontAwesomeIcon.ExclamationTriangle;
+            errorMessageBox.ShowDialog();
             return ErrorCodes.kSuccess;
         }
     }
 
     class ConfirmationMessage : RelayCore.MessageInterface
     {
-        public String MessageArgrument1
+        public String MessageArgument1
         {
             get; set;
         }
@@ -94,7 +94,7 @@ namespace RelayCore
 
         public ConfirmationMessage(String arg1, String arg2, String arg3)
         {
-            MessageArgrument1 = arg1;
+            MessageArgument1 = arg1;
             MessageArgument2 = arg2;
             MessageArgument3 = arg3;
         }
@@ -106,10 +106,10 @@ namespace RelayCore
             string title = (string)Application.Current.Resources["kConfirmation"];
             string messageInfo = KeyToMessageMap.GetMessageFromKey(messageKeyOrVal, this);
 
-            var ConfirmationMessage = new RelayUI.MessageBox(title, messageInfo, btnYes, btnNo);
-            ConfirmationMessage.ErrorImageIcon.Icon = FontAwesome.WPF.FontAwesomeIcon.QuestionCircleOutline;
-            ConfirmationMessage.ShowDialog();
-            if (ConfirmationMessage.ButtonClicked() != RelayUI.Button.ButtonLeft)
+            var confirmationMessageBox = new RelayUI.MessageBox(title, messageInfo, btnYes, btnNo);
+            confirmationMessageBox.ErrorImageIcon.Icon = FontAwesome.WPF.FontAwesomeIcon.QuestionCircleOutline;
+            confirmationMessageBox.ShowDialog();
+            if (confirmationMessageBox.ButtonClicked() != RelayUI.Button.ButtonLeft)
             {
                 return ErrorCodes.kMessageConfirmationCancel;
             }

@@ -76,15 +76,15 @@ namespace RelayUI
                 }
                 Configurations.NumRelayChannels = Convert.ToInt32(m_UiConfigureSettings.txtNumChannels.Text);
                 Configurations.RelayWindowTitle = m_UiTextLabels.txtWindowTitle.Text;
-                if (!string.Equals(m_UiTextLabels.txtLogfilePath.Text, Configurations.RelayLogoPath))
+                if (!string.Equals(m_UiTextLabels.txtLogoFilePath.Text, Configurations.RelayLogoPath))
                 {
-                    if (File.Exists(m_UiTextLabels.txtLogfilePath.Text))
+                    if (File.Exists(m_UiTextLabels.txtLogoFilePath.Text))
                     {
                         FileUtils.CreateDirectory(Path.GetDirectoryName(PathUtils.GetLogoPath()));
-                        FileUtils.FileCopy(m_UiTextLabels.txtLogfilePath.Text, PathUtils.GetLogoPath(),true);
+                        FileUtils.FileCopy(m_UiTextLabels.txtLogoFilePath.Text, PathUtils.GetLogoPath(),true);
                     }
                 }
-                Configurations.RelayLogoPath = m_UiTextLabels.txtLogfilePath.Text;
+                Configurations.RelayLogoPath = m_UiTextLabels.txtLogoFilePath.Text;
                 RelayManager.UpdateRelayChannels();
                 RelayController.Controller.GetMainWindow().ReInitializeControls();
             }
@@ -109,7 +109,7 @@ namespace RelayUI
                     return false;
                 if (!string.Equals(m_UiConfigureSettings.txtCOMPort.Text, Configurations.RelayComName))
                     return false;
-                if (!string.Equals(m_UiTextLabels.txtLogfilePath.Text, Configurations.RelayLogoPath))
+                if (!string.Equals(m_UiTextLabels.txtLogoFilePath.Text, Configurations.RelayLogoPath))
                     return false;
             }
             catch

@@ -22,7 +22,7 @@ namespace RelayUI
         private void populateData()
         {
             txtWindowTitle.Text = Configurations.RelayWindowTitle;
-            txtLogfilePath.Text = Configurations.RelayLogoPath;
+            txtLogoFilePath.Text = Configurations.RelayLogoPath;
         }
 
         private void setTextBoxLimits()
@@ -44,7 +44,7 @@ namespace RelayUI
             {
                 updateWindowTitle();
             }
-            else if (string.Equals(textBox.Name, "txtLogfilePath"))
+            else if (string.Equals(textBox.Name, "txtLogoFilePath"))
             {
                 updateLogoFilePath();
             }
@@ -64,9 +64,9 @@ namespace RelayUI
 
         private void updateLogoFilePath()
         {
-            if (!System.IO.File.Exists(txtLogfilePath.Text))
+            if (!System.IO.File.Exists(txtLogoFilePath.Text))
             {
-                txtLogfilePath.Text = Configurations.RelayLogoPath;
+                txtLogoFilePath.Text = Configurations.RelayLogoPath;
             }
         }
         private void textBox_LostFocus(object sender, RoutedEventArgs e)
@@ -106,7 +106,7 @@ namespace RelayUI
             {
                 if (!string.IsNullOrWhiteSpace(openFileDialog.FileName))
                 {
-                    txtLogfilePath.Text = openFileDialog.FileName;
+                    txtLogoFilePath.Text = openFileDialog.FileName;
                 }
             }
         }
@@ -118,7 +118,7 @@ namespace RelayUI
 
         private void BtnRemove_Click(object sender, RoutedEventArgs e)
         {
-            txtLogfilePath.Text = string.Empty;
+            txtLogoFilePath.Text = string.Empty;
         }
     }
 }

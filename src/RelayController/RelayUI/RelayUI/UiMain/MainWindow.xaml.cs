@@ -21,7 +21,7 @@ namespace RelayUI
         public MainWindow()
         {
             InitializeComponent();
-            RelayController.Controller.Initailize(this);
+            RelayController.Controller.Initialize(this);
             initializeUI();
 
             this.Activated += MainWindow_Activated;
@@ -80,7 +80,7 @@ namespace RelayUI
 
         public void ReInitializeControls()
         {
-            tabRelatyPanel.Items.Clear();
+            tabRelayPanel.Items.Clear();
             m_relayItemsList.Clear();
             foreach(RelayCore.RelayChannel relayChannel in RelayCore.RelayManager.GetRelayChannels()) 
             {
@@ -88,7 +88,7 @@ namespace RelayUI
                 m_relayItemsList.Add(relayNameItem);
                 TabItem tabItem = new TabItem();
                 tabItem.Header = relayNameItem;
-                tabRelatyPanel.Items.Add(tabItem);
+                tabRelayPanel.Items.Add(tabItem);
             }
             this.Title = RelayCore.Configurations.RelayWindowTitle;
             UpdateSerialPortNumber();
@@ -130,12 +130,12 @@ namespace RelayUI
             }
         }
 
-        private void ToggelButton_Checked(object sender, RoutedEventArgs e)
+        private void ToggleButton_Checked(object sender, RoutedEventArgs e)
         {
             // Each item starts or stops its own relay, and shows its own error.
             foreach (RelayNameItem relayNameItem in m_relayItemsList)
             {
-                relayNameItem.toggelButton.IsChecked = toggelButton.IsChecked;
+                relayNameItem.toggleButton.IsChecked = toggleButton.IsChecked;
             }
         }
 
@@ -152,7 +152,7 @@ namespace RelayUI
         {
             Grid grid = (Grid)sender;
             grid.Background = (Brush)Application.Current.Resources["bgAppColor"];
-            txtRelayChannelName.Foreground = (Brush)Application.Current.Resources["NonFoucsTextblockFontColor"];
+            txtRelayChannelName.Foreground = (Brush)Application.Current.Resources["NonFocusTextblockFontColor"];
             txtRelayChannelName.Background = (Brush)Application.Current.Resources["bgAppColor"];
         }
     }

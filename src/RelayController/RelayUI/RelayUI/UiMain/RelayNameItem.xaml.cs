@@ -9,21 +9,21 @@ namespace RelayUI
     {
         private RelayChannel m_RelayChannel;
         private bool m_initialize;
-        private bool m_toggelRecursion;
+        private bool m_toggleRecursion;
 
         public RelayNameItem(RelayChannel relayChannel)
         {
             m_initialize = true;
             m_RelayChannel = relayChannel;
             this.InitializeComponent();
-            poupulateDate();
+            populateData();
             m_initialize = false;
         }
 
-        private void poupulateDate()
+        private void populateData()
         {
             //Set Toggle button 
-            toggelButton.IsChecked = m_RelayChannel.IsEnable;
+            toggleButton.IsChecked = m_RelayChannel.IsEnable;
             txtRelayIcoName.Text = RelayManager.GetRelayIconName(m_RelayChannel.RelayChannelIndex);
             txtRelayChannelName.Text = "Relay";
         }
@@ -70,7 +70,7 @@ namespace RelayUI
                             {
                                 if (item is TextBlock)
                                 {
-                                    (item as TextBlock).Foreground = (Brush)Application.Current.Resources["NonFoucsTextblockFontColor"];
+                                    (item as TextBlock).Foreground = (Brush)Application.Current.Resources["NonFocusTextblockFontColor"];
                                     (item as TextBlock).Background = (Brush)Application.Current.Resources["bgAppColor"];  
                                 }
                             }
@@ -80,12 +80,12 @@ namespace RelayUI
             }
         }
 
-        private void ToggelButton_Checked(object sender, RoutedEventArgs e)
+        private void ToggleButton_Checked(object sender, RoutedEventArgs e)
         {
-            if (m_initialize || m_toggelRecursion)
+            if (m_initialize || m_toggleRecursion)
                 return;
-            m_toggelRecursion = true;
-            if (toggelButton.IsChecked.Value)
+            m_toggleRecursion = true;
+            if (toggleButton.IsChecked.Value)
             {
                 if (NumatoConnectorUtils.StartChannel(m_RelayChannel.RelayChannelIndex) == 0)
                 {
@@ -95,7 +95,7 @@ namespace RelayUI
                 else
                 {
                     UiMessageManager.ShowMessage("kErrorStartRelayChannel", TypeOfMessage.Error);
-                    toggelButton.IsChecked = false;
+                    toggleButton.IsChecked = false;
                 }
             }
             else
@@ -108,10 +108,10 @@ namespace RelayUI
                 else
                 {
                     UiMessageManager.ShowMessage("kErrorStopRelayChannel", TypeOfMessage.Error);
-                    toggelButton.IsChecked = true;
+                    toggleButton.IsChecked = true;
                 }
             }
-            m_toggelRecursion=false;
+            m_toggleRecursion=false;
         }
     }
 }

@@ -15,7 +15,7 @@ namespace RelayUI
             InitializeComponent();
         }
 
-        public MessageBox(string title, string messageInfo, string btnLeftText, string btnRighttext)
+        public MessageBox(string title, string messageInfo, string btnLeftText, string btnRightText)
         {
             InitializeComponent();
             txtDialogTitle.Text = title;
@@ -23,7 +23,7 @@ namespace RelayUI
             btnLeft.Visibility = Visibility.Visible;
             btnLeft.Content = btnLeftText;
             btnRight.Visibility = Visibility.Visible;
-            btnRight.Content = btnRighttext;
+            btnRight.Content = btnRightText;
             wrapButton.HorizontalAlignment = HorizontalAlignment.Right;
             if (RelayController.Controller.GetMainWindow() != null)
             {
