@@ -8,7 +8,7 @@ namespace RelayControllerDatabase
     {
         public static int SaveConfigSettings()
         {
-            int rc = 0;
+            int rc = RelayCore.ErrorCodes.kSuccess;
             String configServerDBFilePath = RelayCore.PathUtils.GetConfigDBFilePath();
 
             try
@@ -31,7 +31,7 @@ namespace RelayControllerDatabase
 
         public static int LoadConfigSettings()
         {
-            int rc = 0;
+            int rc = RelayCore.ErrorCodes.kSuccess;
 
             String ConfigServerDBFilePath = RelayCore.PathUtils.GetConfigDBFilePath();
             if (RelayCore.FileUtils.IsFileExist(ConfigServerDBFilePath))
@@ -40,8 +40,7 @@ namespace RelayControllerDatabase
                 {
                     String fileContent = File.ReadAllText(ConfigServerDBFilePath);
                     
-                    JObject _config;
-                    _config = JObject.Parse(fileContent);
+                    JObject _config = JObject.Parse(fileContent);
                     RelayCore.Configurations.NumRelayChannels = _config["numRelayChannels"].Value<int>();
                     RelayCore.Configurations.RelayComName = _config["relayComName"].Value<string>();
                     RelayCore.Configurations.RelayWindowTitle = _config["relayWindowTitle"].Value<string>();

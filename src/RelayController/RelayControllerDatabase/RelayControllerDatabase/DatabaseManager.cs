@@ -4,14 +4,14 @@ namespace RelayControllerDatabase
     {
         public static int LoadDatabase()
         {
-            int rc = 0;
+            int rc = RelayCore.ErrorCodes.kSuccess;
             rc = rc | ConfigSettings.LoadConfigSettings();
             return rc;
         }
 
         public static int SaveDatabase()
         {
-            int rc = 0;
+            int rc = RelayCore.ErrorCodes.kSuccess;
             rc = rc | ConfigSettings.SaveConfigSettings();
             return rc;
 

@@ -23,8 +23,7 @@ namespace RelayCore
 
         public static bool HasSpecialChar(String input)
         {
-            String special = specialChar;
-            foreach (char item in special)
+            foreach (char item in specialChar)
             {
                 if (input.Contains(item))
                 {

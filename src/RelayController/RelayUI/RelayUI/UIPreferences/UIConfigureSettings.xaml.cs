@@ -20,8 +20,8 @@ namespace RelayUI
 
         private void setTextBoxLimits()
         {
-            txtNumChannels.MaxLength = 1;
-            txtCOMPort.MaxLength = 4;
+            txtNumChannels.MaxLength = UiLimits.kLimitNumChannelsLength;
+            txtCOMPort.MaxLength = UiLimits.kLimitComLength;
         }
 
         private void populateData()
@@ -34,7 +34,7 @@ namespace RelayUI
         private void BtnNumChannelIncrease_Click(object sender, RoutedEventArgs e)
         {
             int nChannels = Convert.ToInt32(txtNumChannels.Text.Trim());
-            if (nChannels < 4)
+            if (nChannels < Limits.kMaxNumRelayChannels)
                 ++nChannels;
             txtNumChannels.Text = nChannels.ToString();
         }
@@ -42,7 +42,7 @@ namespace RelayUI
         private void BtnNumChannelDecrease_Click(object sender, RoutedEventArgs e)
         {
             int nChannels = Convert.ToInt32(txtNumChannels.Text.Trim());
-            if (nChannels > 1)
+            if (nChannels > Limits.kMinNumRelayChannels)
                 --nChannels;
             txtNumChannels.Text = nChannels.ToString();
         }
@@ -116,10 +116,10 @@ namespace RelayUI
             if (!int.TryParse(txtNumChannels.Text.Trim(), out nChannels))
                 nChannels = 0;
 
-            if(nChannels<1)
-                txtNumChannels.Text= 1.ToString();
-            if (nChannels > 4)
-                txtNumChannels.Text= 4.ToString();
+            if(nChannels<Limits.kMinNumRelayChannels)
+                txtNumChannels.Text= Limits.kMinNumRelayChannels.ToString();
+            if (nChannels > Limits.kMaxNumRelayChannels)
+                txtNumChannels.Text= Limits.kMaxNumRelayChannels.ToString();
         }
 
         private void updateCOMPort()

@@ -98,7 +98,7 @@ namespace RelayUI
         private void BtnBrowse_Click(object sender, RoutedEventArgs e)
         {
             System.Windows.Forms.FolderBrowserDialog fDialog = new System.Windows.Forms.FolderBrowserDialog();
-            if (fDialog.ShowDialog().ToString().Equals("OK"))
+            if (fDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 txtNavigatorServer.Text = fDialog.SelectedPath;
             }

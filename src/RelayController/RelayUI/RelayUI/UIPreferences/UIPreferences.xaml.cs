@@ -64,7 +64,7 @@ namespace RelayUI
                 if (!string.Equals(Configurations.RelayComName, m_UiConfigureSettings.txtCOMPort.Text))
                 {
                     Configurations.RelayComName = m_UiConfigureSettings.txtCOMPort.Text;
-                    if (NumatoConnectorUtils.Initialize()!=0)
+                    if (NumatoConnectorUtils.Initialize() != ErrorCodes.kSuccess)
                     {
                         UiMessageManager.ShowMessage("kFailSerialPortInitialization", TypeOfMessage.Error);
                         m_UiConfigureSettings.txtCOMPort.Text = string.Empty;

@@ -73,7 +73,7 @@ namespace RelayUI
         private void updateCOMPort()
         {
             Configurations.RelayComName = txtCOMPort.Text;
-            if (NumatoConnectorUtils.Initialize() == 0)
+            if (NumatoConnectorUtils.Initialize() == ErrorCodes.kSuccess)
             {
                 m_AppCloseEvent = false;
                 Close();

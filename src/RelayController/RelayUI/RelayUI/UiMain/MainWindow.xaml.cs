@@ -142,7 +142,6 @@ namespace RelayUI
         private void GridRelayInfo_MouseEnter(object sender, MouseEventArgs e)
         {
             Grid grid = (Grid) sender;
-            BrushConverter bc = new BrushConverter();
             grid.Background = (Brush)Application.Current.Resources["bgAppSelectedColor"];
             txtRelayChannelName.Foreground = (Brush)Application.Current.Resources["txtFontColor"];
             txtRelayChannelName.Background = (Brush)Application.Current.Resources["bgAppSelectedColor"];

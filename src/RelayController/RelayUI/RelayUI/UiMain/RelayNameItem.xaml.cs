@@ -25,7 +25,7 @@ namespace RelayUI
             //Set Toggle button 
             toggleButton.IsChecked = m_RelayChannel.IsEnable;
             txtRelayIcoName.Text = RelayManager.GetRelayIconName(m_RelayChannel.RelayChannelIndex);
-            txtRelayChannelName.Text = "Relay";
+            txtRelayChannelName.Text = Constants.kDefaultRelayChannelName;
         }
 
         private void GridRelayInfo_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
@@ -87,7 +87,7 @@ namespace RelayUI
             m_toggleRecursion = true;
             if (toggleButton.IsChecked.Value)
             {
-                if (NumatoConnectorUtils.StartChannel(m_RelayChannel.RelayChannelIndex) == 0)
+                if (NumatoConnectorUtils.StartChannel(m_RelayChannel.RelayChannelIndex) == ErrorCodes.kSuccess)
                 {
                     //Update relay channel data.
                     m_RelayChannel.IsEnable = true;
@@ -100,7 +100,7 @@ namespace RelayUI
             }
             else
             {
-                if (NumatoConnectorUtils.StopChannel(m_RelayChannel.RelayChannelIndex) == 0)
+                if (NumatoConnectorUtils.StopChannel(m_RelayChannel.RelayChannelIndex) == ErrorCodes.kSuccess)
                 {
                     //Update relay channel data.
                     m_RelayChannel.IsEnable = false;
