@@ -71,12 +71,12 @@ namespace RelayCore
         /// <returns>The <see cref="int"/>.</returns>
         [DllImport("NumatoConnector.dll")]
         public static extern int NumatoConnector_StopRelay(int relayIndex);
-        [DllImport("NumatoConnector.dll")]
         /// <summary>
         /// Gets the state of the relay.
         /// </summary>
         /// <param name="relayIndex">Index of the relay.</param>
         /// <returns>The <see cref="bool"/></returns>
+        [DllImport("NumatoConnector.dll")]
         [return: MarshalAs(UnmanagedType.I1)]
         public static extern Boolean NumatoConnector_GetRelayState(int relayIndex);
     }
